@@ -291,9 +291,7 @@ namespace CR_Print
 		{
 			try
 			{
-				// Starts at 1, unlike the click handler's 0, so with no saved-name match the
-				// second paper size is preselected here.
-				int i = 1;
+				int i = 0;
 				PrintDocument printer = new PrintDocument();
 				printer.PrinterSettings.PrinterName = printername;
 				cmbPaperSise.Items.Clear();
