@@ -94,6 +94,11 @@ namespace CrystalDecisions.CrystalReports.Engine
 
 		public void PrintToPrinter(int nCopies, bool collated, int startPageN, int endPageN)
 		{
+			// Page 0 to 0 is every page; the engine refuses a page number below that.
+			if (startPageN < 0 || endPageN < 0)
+			{
+				throw new ArgumentOutOfRangeException(startPageN < 0 ? "startPageN" : "endPageN", "Invalid page number.");
+			}
 			Console.WriteLine("PrintToPrinter report=" + fileName + " printer=" + PrintOptions.PrinterName
 				+ " paper=" + (int)PrintOptions.PaperSize + " orientation=" + PrintOptions.PaperOrientation
 				+ " copies=" + nCopies + " collated=" + collated + " pages=" + startPageN + "-" + endPageN);
