@@ -10,14 +10,14 @@ if ! dpkg -s $pkgs >/dev/null 2>&1; then
 	apt-get install -y --no-install-recommends $pkgs
 fi
 
-# Printers: two CUPS queues, PDF the default.
+# Printers: two CUPS queues, PDF the default; Papers has paper names with "×" and "*".
 pgrep -x cupsd >/dev/null || cupsd
 for i in $(seq 1 30); do lpstat -r >/dev/null 2>&1 && break; sleep 1; done
 lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd
-lpadmin -p Generic -E -v file:/dev/null -m drv:///sample.drv/generic.ppd
+lpadmin -p Papers -E -v file:/dev/null -P tests/papers.ppd
 lpadmin -d PDF
 
-# Database: the role and database of conf/example.conf, the job table and one example job.
+# Database: the role and database of db/example.conf, the job table and one example job.
 pg_ctlcluster 15 main start >/dev/null 2>&1 || true
 for i in $(seq 1 30); do su postgres -c "psql -qAtc 'select 1'" >/dev/null 2>&1 && break; sleep 1; done
 su postgres -c "psql -qAtc \"select 1 from pg_roles where rolname='crprint'\"" | grep -q 1 ||
