@@ -12,7 +12,7 @@ fi
 
 # Printers: two CUPS queues, PDF the default; Papers has paper names with "×" and "*".
 pgrep -x cupsd >/dev/null || cupsd
-for i in $(seq 1 30); do lpstat -r >/dev/null 2>&1 && break; sleep 1; done
+for i in $(seq 1 30); do lpstat -r 2>/dev/null | grep -q "scheduler is running" && break; sleep 1; done
 lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd
 lpadmin -p Papers -E -v file:/dev/null -P tests/papers.ppd
 lpadmin -d PDF
