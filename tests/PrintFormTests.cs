@@ -8,7 +8,6 @@ namespace CR_Print.Tests
 	/// <summary>Print_Form through Program.Main, against the setup's database with a job row that the test writes.</summary>
 	public class PrintFormTests
 	{
-		private const string Runtime = "Error: Crystal Report Runtime is not install.";
 		private const int Job = 9001;
 		private static readonly string conf = Path.Combine(Ui.Root, "db", "example.conf");
 		private static readonly string report = Path.Combine(Path.GetTempPath(), "cr_print_job.rpt");
@@ -37,7 +36,7 @@ namespace CR_Print.Tests
 		private static string Start(params string[] args)
 		{
 			string printed;
-			Assert.Equal(new[] { Runtime }, Ui.Run(() => Ui.Main(args), form =>
+			Assert.Equal(new[] { Ui.Runtime }, Ui.Run(() => Ui.Main(args), form =>
 			{
 				Assert.Equal("A4", Ui.Find<ComboBox>(form, "cmbPaperSise").Text);
 				Assert.True(Ui.Find<RadioButton>(form, "radLsc").Checked);
@@ -50,7 +49,7 @@ namespace CR_Print.Tests
 		public void A_file_path_exports_the_job_report()
 		{
 			string printed;
-			Assert.Equal(new[] { Runtime }, Ui.Run(() => Ui.Main("/CONF=" + conf, "/CRJ=" + Job, "/FILEPATH=" + export), null, out printed));
+			Assert.Equal(new[] { Ui.Runtime }, Ui.Run(() => Ui.Main("/CONF=" + conf, "/CRJ=" + Job, "/FILEPATH=" + export), null, out printed));
 			Assert.Equal("report=" + report + "\nformat=PortableDocFormat\n", File.ReadAllText(export));
 		}
 
@@ -66,7 +65,7 @@ namespace CR_Print.Tests
 		public void A_job_with_no_row_shows_the_error_and_exports_nothing()
 		{
 			string printed;
-			Assert.Equal(new[] { Runtime, "พบข้อผิดพลาด CR Print: ไม่พบ Crystal Report Job " + (Job + 1) },
+			Assert.Equal(new[] { Ui.Runtime, "พบข้อผิดพลาด CR Print: ไม่พบ Crystal Report Job " + (Job + 1) },
 				Ui.Run(() => Ui.Main("/CONF=" + conf, "/CRJ=" + (Job + 1), "/FILEPATH=" + export), null, out printed));
 			Assert.False(File.Exists(export));
 		}

@@ -13,6 +13,9 @@ namespace CR_Print.Tests
 	/// <summary>Runs the program's own windows: message boxes are read and closed, the print dialog is handed to the test.</summary>
 	static class Ui
 	{
+		/// <summary>The message box that every start shows first: the Crystal Reports runtime is not installed here.</summary>
+		public const string Runtime = "Error: Crystal Report Runtime is not install.";
+
 		public static readonly string Root = FindRoot(AppDomain.CurrentDomain.BaseDirectory);
 
 		/// <summary>Runs action; returns "caption: message" of each message box and what the program printed.</summary>
