@@ -4,7 +4,7 @@ set -e
 cd "$(dirname "$0")"
 
 export DEBIAN_FRONTEND=noninteractive
-pkgs="mono-devel libgdiplus xvfb xauth fonts-tlwg-garuda-ttf cups printer-driver-cups-pdf postgresql unixodbc odbc-postgresql"
+pkgs="mono-devel libgdiplus xvfb xauth xdotool fonts-tlwg-garuda-ttf cups printer-driver-cups-pdf postgresql unixodbc odbc-postgresql"
 if ! dpkg -s $pkgs >/dev/null 2>&1; then
 	apt-get update
 	apt-get install -y --no-install-recommends $pkgs

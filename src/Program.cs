@@ -30,7 +30,8 @@ namespace CR_Print
             string _crPath = "";
             string _configPath = "";
             string _filePath = "";
-            int _isRestart = 0;            
+            // Set before a restart and inherited by the restarted process, so only the first error restarts.
+            int _isRestart = Environment.GetEnvironmentVariable("CR_PRINT_RESTART") == "1" ? 1 : 0;
 
             try
             {
@@ -74,9 +75,7 @@ namespace CR_Print
                             {
                                 case ParamConstants.DatabaseConfig: _configPath = keyValue[1]; break;                                
                                 case ParamConstants.CrystalReportJob: _crPath = keyValue[1]; break;
-                                // All spaces are removed, so "C:\My Docs\a.pdf" becomes
-                                // "C:\MyDocs\a.pdf".
-                                case ParamConstants.FilePath: _filePath = keyValue[1].Replace(" ", ""); break;
+                                case ParamConstants.FilePath: _filePath = keyValue[1]; break;
                             }
                         }
                     }
@@ -128,6 +127,7 @@ namespace CR_Print
                 if (_isRestart == 0) // ทำเฉพาะ error แรก
                 {
                     _isRestart = 1;
+                    Environment.SetEnvironmentVariable("CR_PRINT_RESTART", _isRestart.ToString());
                     Application.Restart(); // สั่งให้ Restart ตัวเอง                    
                 }
                 else

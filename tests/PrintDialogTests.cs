@@ -75,14 +75,14 @@ namespace CR_Print.Tests
 			}, out printed);
 			Assert.Equal(new PrinterSettings().PaperSizes[0].PaperName, papers);
 
-			Ui.Cups("cupsdisable", "PDF");
+			Ui.Command("cupsdisable", "PDF");
 			try
 			{
 				Dialog("", form => status = Ui.Find<Label>(form, "lblStatus").Text, out printed);
 			}
 			finally
 			{
-				Ui.Cups("cupsenable", "PDF");
+				Ui.Command("cupsenable", "PDF");
 			}
 			Assert.Equal("Offline", status);
 		}
@@ -123,7 +123,7 @@ namespace CR_Print.Tests
 		{
 			string printed, status = null;
 			object[] papers = null;
-			Ui.Cups("cupsdisable", "Papers");
+			Ui.Command("cupsdisable", "Papers");
 			try
 			{
 				Dialog("SavedPaperName=184*267 mm\n", form =>
@@ -138,7 +138,7 @@ namespace CR_Print.Tests
 			}
 			finally
 			{
-				Ui.Cups("cupsenable", "Papers");
+				Ui.Command("cupsenable", "Papers");
 			}
 			Assert.Equal("Offline", status);
 			Assert.Equal(new object[] { "A4", "216×356 mm", "184*267 mm" }, papers);

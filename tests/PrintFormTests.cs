@@ -11,7 +11,7 @@ namespace CR_Print.Tests
 		private const int Job = 9001;
 		private static readonly string conf = Path.Combine(Ui.Root, "db", "example.conf");
 		private static readonly string report = Path.Combine(Path.GetTempPath(), "cr_print_job.rpt");
-		private static readonly string export = Path.Combine(Path.GetTempPath(), "cr_print_job.pdf");
+		private static readonly string export = Path.Combine(Path.GetTempPath(), "cr print job.pdf");
 
 		public PrintFormTests()
 		{

@@ -87,9 +87,16 @@ namespace CR_Print.Tests
 			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
 		}
 
-		public static void Cups(string command, string printer)
+		/// <summary>Runs a command of this machine (CUPS, pgrep, xdotool) and returns what it printed.</summary>
+		public static string Command(string command, string arguments)
 		{
-			Process.Start(command, printer).WaitForExit();
+			ProcessStartInfo start = new ProcessStartInfo(command, arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+			using (Process process = Process.Start(start))
+			{
+				string output = process.StandardOutput.ReadToEnd();
+				process.WaitForExit();
+				return output.Trim();
+			}
 		}
 
 		private static string FindRoot(string dir)
