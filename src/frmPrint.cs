@@ -71,10 +71,13 @@ namespace CR_Print
 			System.Windows.Forms.ImageList imglst = new System.Windows.Forms.ImageList();
 			imglst.ImageSize = new System.Drawing.Size(16,16);
 			
-			foreach(ManagementObject printer in searcher.Get())
+			using (searcher)
+			using (ManagementObjectCollection results = searcher.Get())
+			foreach(ManagementObject printer in results)
 			{
 				object namex = printer.GetPropertyValue("Name");
 				object defx = printer.GetPropertyValue("Default");
+				printer.Dispose();
 				printers.Add(namex.ToString());
 				if ((bool) defx == true)
 				{
@@ -228,8 +231,8 @@ namespace CR_Print
 			{
 				
 				string status;
-				LocalPrintServer localPrintServer = new LocalPrintServer();
-				PrintQueue pq = localPrintServer.GetPrintQueue(printername);
+				using (LocalPrintServer localPrintServer = new LocalPrintServer())
+				using (PrintQueue pq = localPrintServer.GetPrintQueue(printername))
 				if(pq.IsOffline || pq.IsNotAvailable || pq.IsInError)
 					{
 						status = "Offline";

@@ -7,7 +7,7 @@ using System.Drawing.Printing;
 
 namespace System.Management
 {
-	public class ManagementObjectSearcher
+	public class ManagementObjectSearcher : IDisposable
 	{
 		private readonly string queryString;
 
@@ -16,7 +16,7 @@ namespace System.Management
 			this.queryString = queryString;
 		}
 
-		public IEnumerable<ManagementObject> Get()
+		public ManagementObjectCollection Get()
 		{
 			if (queryString.IndexOf("Win32_Printer", StringComparison.OrdinalIgnoreCase) < 0)
 			{
@@ -25,14 +25,28 @@ namespace System.Management
 			// Only the default printer's settings are read: Mono keeps one PrinterSettings a
 			// printer, and naming another printer on it would change the cached one.
 			string defaultPrinter = new PrinterSettings().PrinterName;
+			ManagementObjectCollection printers = new ManagementObjectCollection();
 			foreach (string name in PrinterSettings.InstalledPrinters)
 			{
-				yield return new ManagementObject(name, name == defaultPrinter);
+				printers.Add(new ManagementObject(name, name == defaultPrinter));
 			}
+			return printers;
+		}
+
+		/// <summary>The stand-ins hold no WMI handles, so there is nothing to release.</summary>
+		public void Dispose()
+		{
 		}
 	}
 
-	public class ManagementObject
+	public class ManagementObjectCollection : List<ManagementObject>, IDisposable
+	{
+		public void Dispose()
+		{
+		}
+	}
+
+	public class ManagementObject : IDisposable
 	{
 		private readonly string name;
 		private readonly bool isDefault;
@@ -51,6 +65,10 @@ namespace System.Management
 				case "Default": return isDefault;
 				default: throw new NotSupportedException(propertyName);
 			}
+		}
+
+		public void Dispose()
+		{
 		}
 	}
 }

@@ -4,16 +4,21 @@ using System.Diagnostics;
 
 namespace System.Printing
 {
-	public class LocalPrintServer
+	public class LocalPrintServer : IDisposable
 	{
 		/// <summary>An unknown queue throws, as the real one does.</summary>
 		public PrintQueue GetPrintQueue(string printQueueName)
 		{
 			return new PrintQueue(printQueueName);
 		}
+
+		/// <summary>The queue's state is read once from lpstat and nothing stays open, so there is nothing to release.</summary>
+		public void Dispose()
+		{
+		}
 	}
 
-	public class PrintQueue
+	public class PrintQueue : IDisposable
 	{
 		internal PrintQueue(string name)
 		{
@@ -26,6 +31,10 @@ namespace System.Printing
 		public bool IsOffline { get; }
 		public bool IsNotAvailable { get; }
 		public bool IsInError { get; }
+
+		public void Dispose()
+		{
+		}
 
 		private static string Lpstat(string options, string name)
 		{
