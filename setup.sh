@@ -11,8 +11,11 @@ if ! dpkg -s $pkgs >/dev/null 2>&1; then
 fi
 
 # Printers: two CUPS queues, PDF the default; Papers has paper names with "×" and "*".
-pgrep -x cupsd >/dev/null || cupsd
-for i in $(seq 1 30); do lpstat -r 2>/dev/null | grep -q "scheduler is running" && break; sleep 1; done
+# Ask the scheduler itself: a cupsd process can be there and not answer (lpadmin then fails with "Bad file descriptor").
+running() { lpstat -r 2>/dev/null | grep -q "scheduler is running"; }
+running || cupsd
+for i in $(seq 1 30); do running && break; sleep 1; done
+running || { tail -n 20 /var/log/cups/error_log; exit 1; }
 lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd
 lpadmin -p Papers -E -v file:/dev/null -P tests/papers.ppd
 lpadmin -d PDF
