@@ -21,6 +21,9 @@ lpadmin -p Papers -E -v file:/dev/null -P tests/papers.ppd
 lpadmin -d PDF
 
 # Database: the role and database of db/example.conf, the job table and one example job.
+# A server killed with an earlier session may stay a zombie that holds its lock file.
+lock=/var/lib/postgresql/15/main/postmaster.pid
+[ -f $lock ] && grep -q "^State:.Z" /proc/$(head -n 1 $lock)/status 2>/dev/null && rm $lock
 pg_ctlcluster 15 main start >/dev/null 2>&1 || true
 for i in $(seq 1 30); do su postgres -c "psql -qAtc 'select 1'" >/dev/null 2>&1 && break; sleep 1; done
 su postgres -c "psql -qAtc \"select 1 from pg_roles where rolname='crprint'\"" | grep -q 1 ||
