@@ -11,7 +11,7 @@ if ! dpkg -s $pkgs >/dev/null 2>&1; then
 fi
 
 # Printers: two CUPS queues, PDF the default; Papers has paper names with "×" and "*".
-# Ask the scheduler itself: a cupsd process can be there and not answer (lpadmin then fails with "Bad file descriptor").
+# Ask the scheduler itself: a cupsd killed with an earlier session may stay a zombie that no one answers for.
 running() { lpstat -r 2>/dev/null | grep -q "scheduler is running"; }
 running || cupsd
 for i in $(seq 1 30); do running && break; sleep 1; done
