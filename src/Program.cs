@@ -27,7 +27,7 @@ namespace CR_Print
         [STAThread]        
         static void Main(string[] args)
         {
-            string _crPath = "";
+            string _crJob = "";
             string _configPath = "";
             string _filePath = "";
             // Set before a restart and inherited by the restarted process, so only the first error restarts.
@@ -52,7 +52,7 @@ namespace CR_Print
                 {
                     // A single argument is taken as the job number alone, so the config path stays
                     // empty and no config file check runs.
-                    _crPath = args[0];
+                    _crJob = args[0];
                     // ไม่เช็คพารามิเตอร์
                     // ไม่เช็ค Connection string
                 }
@@ -74,7 +74,7 @@ namespace CR_Print
                             switch (keyValue[0].ToUpper())
                             {
                                 case ParamConstants.DatabaseConfig: _configPath = keyValue[1]; break;                                
-                                case ParamConstants.CrystalReportJob: _crPath = keyValue[1]; break;
+                                case ParamConstants.CrystalReportJob: _crJob = keyValue[1]; break;
                                 case ParamConstants.FilePath: _filePath = keyValue[1]; break;
                             }
                         }
@@ -101,11 +101,11 @@ namespace CR_Print
                 }
 
                 // ตรวจสอบ cr param
-                if (!string.IsNullOrEmpty(_crPath))
+                if (!string.IsNullOrEmpty(_crJob))
                 {
                     // The job number must parse as an Int32. "12a" and values beyond 2147483647
                     // are rejected. It is still passed on as the original string.
-                    if (!int.TryParse(_crPath, out int y))
+                    if (!int.TryParse(_crJob, out _))
                     {
                         ErrorMessage("พารามิเตอร์ไม่ถูกต้อง \n - รูปแบบ Crystal Report Job ไม่ถูกต้อง กรุณากรอกเป็นตัวเลขเท่านั้น");
                         return;
@@ -120,7 +120,7 @@ namespace CR_Print
                 Application.EnableVisualStyles();
                 // This must run before the first window is created, or Windows Forms throws.
                 Application.SetCompatibleTextRenderingDefault(false);
-                Application.Run(new Print_Form(_configPath, _crPath, _filePath));
+                Application.Run(new Print_Form(_configPath, _crJob, _filePath));
             }
             catch (Exception ex)
             {
