@@ -13,12 +13,12 @@ namespace CR_Print
             try
             {
                 string CrRuntimeVersion = "";
-                string CrRuntime32 = "C:\\Windows\\assembly\\GAC_MSIL\\CrystalDecisions.CrystalReports.Engine\\";
-                string CrRuntime64 = "C:\\Windows\\Microsoft.NET\\assembly\\GAC_MSIL\\CrystalDecisions.CrystalReports.Engine\\";
+                string CrRuntimeNet2Gac = "C:\\Windows\\assembly\\GAC_MSIL\\CrystalDecisions.CrystalReports.Engine\\";
+                string CrRuntimeNet4Gac = "C:\\Windows\\Microsoft.NET\\assembly\\GAC_MSIL\\CrystalDecisions.CrystalReports.Engine\\";
 
-                if (Directory.Exists(CrRuntime32))
+                if (Directory.Exists(CrRuntimeNet2Gac))
                 {
-                    string[] dir = Directory.GetDirectories(CrRuntime32);
+                    string[] dir = Directory.GetDirectories(CrRuntimeNet2Gac);
 
                     foreach (string path in dir)
                     {
@@ -34,11 +34,11 @@ namespace CR_Print
                                 // Strips the parent path so only the version folder's own name is
                                 // left.
                                 dirName = dirName.Replace(Directory.GetParent(dirName).ToString() + "\\", "");
-                                string[] filename = dirName.Split('_');
+                                string[] nameParts = dirName.Split('_');
                                 // The older shared folder names each version folder starting with
                                 // the version itself, so the first underscore-separated part is
                                 // taken.
-                                CrRuntimeVersion = filename[0];
+                                CrRuntimeVersion = nameParts[0];
                             }
                         }
                     }
@@ -46,9 +46,9 @@ namespace CR_Print
 
                 // Checked after the older folder, so a version found here replaces one found
                 // there; across several version folders the last one enumerated wins.
-                if (Directory.Exists(CrRuntime64))
+                if (Directory.Exists(CrRuntimeNet4Gac))
                 {
-                    string[] dir = Directory.GetDirectories(CrRuntime64);
+                    string[] dir = Directory.GetDirectories(CrRuntimeNet4Gac);
 
                     foreach (string path in dir)
                     {
@@ -62,11 +62,11 @@ namespace CR_Print
                             {
                             string dirName = Directory.GetParent(file).ToString();
                             dirName = dirName.Replace(Directory.GetParent(dirName).ToString() + "\\", "");
-                            string[] filename = dirName.Split('_');
+                            string[] nameParts = dirName.Split('_');
                             // The second-level folder here is named like
                             // "4.0_<version>_<culture>_<token>", so the version is the part after
                             // the first underscore.
-                            CrRuntimeVersion = filename[1];
+                            CrRuntimeVersion = nameParts[1];
                             }
                         }
                     }
