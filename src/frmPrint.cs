@@ -23,7 +23,7 @@ namespace CR_Print
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.Label label2;
 		private System.Windows.Forms.Label lblStatus;
-		private System.Windows.Forms.ComboBox cmbPaperSise;
+		private System.Windows.Forms.ComboBox cmbPaperSize;
 		private System.Windows.Forms.Label label3;
 		private System.Windows.Forms.RadioButton radPage;
 		private System.Windows.Forms.RadioButton radAll;
@@ -75,13 +75,13 @@ namespace CR_Print
 			using (ManagementObjectCollection results = searcher.Get())
 			foreach(ManagementObject printer in results)
 			{
-				object namex = printer.GetPropertyValue("Name");
-				object defx = printer.GetPropertyValue("Default");
+				object name = printer.GetPropertyValue("Name");
+				object isDefault = printer.GetPropertyValue("Default");
 				printer.Dispose();
-				printers.Add(namex.ToString());
-				if ((bool) defx == true)
+				printers.Add(name.ToString());
+				if ((bool) isDefault == true)
 				{
-					defprn = namex.ToString();
+					defprn = name.ToString();
 				}
 			
 			}
@@ -90,11 +90,10 @@ namespace CR_Print
 			printers.Sort();
 			int j = 0;
 			
-			foreach(string prinx in printers)
+			foreach(string printerName in printers)
 			{
-				string x = prinx.ToString();
-				lstPrinter.Items.Add(x,j);
-				if (PrintStatus(x) == "Online")
+				lstPrinter.Items.Add(printerName,j);
+				if (PrintStatus(printerName) == "Online")
 				{
 					imglst.Images.Add(CR_Print.Properties.Resources.printer);
 				}
@@ -103,7 +102,7 @@ namespace CR_Print
 					imglst.Images.Add(CR_Print.Properties.Resources.printoff);
 				}
 				
-				if (x == defprn)
+				if (printerName == defprn)
 				{
 					defindex = j;
 				}	
@@ -199,7 +198,7 @@ namespace CR_Print
 				}
 
 				rpt.PrintOptions.PrinterName = lstPrinter.SelectedItems[0].Text;
-				rpt.PrintOptions.PaperSize = (CrystalDecisions.Shared.PaperSize)getRawkind(cmbPaperSise.Text);
+				rpt.PrintOptions.PaperSize = (CrystalDecisions.Shared.PaperSize)getRawkind(cmbPaperSize.Text);
 				rpt.PrintOptions.PaperOrientation = prt_orient;
 				// The cursor is reset before the blocking print call, so the wait cursor does not
 				// stay after it.
@@ -246,9 +245,8 @@ namespace CR_Print
 			}
 			catch (Exception err)
 			{
-				string status = "";
 				System.Windows.Forms.MessageBox.Show(err.Message,"Print Status");
-				return status;
+				return "";
 			}
 		}
 
@@ -263,19 +261,19 @@ namespace CR_Print
 				{
 					PrintDocument printer = new PrintDocument();
 					printer.PrinterSettings.PrinterName = lstPrinter.SelectedItems[0].Text;
-					cmbPaperSise.Items.Clear();
+					cmbPaperSize.Items.Clear();
 					System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 					for (int j=0; j< printer.PrinterSettings.PaperSizes.Count; j++)
 					{
 						PaperSize paper = printer.PrinterSettings.PaperSizes[j];
-						cmbPaperSise.Items.Add(paper.PaperName);
+						cmbPaperSize.Items.Add(paper.PaperName);
 						if (papersize == paper.PaperName)
 						{
 							i = j;
 						}
 					}
 		
-					cmbPaperSise.SelectedIndex = i;
+					cmbPaperSize.SelectedIndex = i;
 					// Updated only after the list loads, so a failed load retries on the next
 					// click.
 					printold = lstPrinter.SelectedItems[0].Text;
@@ -297,19 +295,19 @@ namespace CR_Print
 				int i = 0;
 				PrintDocument printer = new PrintDocument();
 				printer.PrinterSettings.PrinterName = printername;
-				cmbPaperSise.Items.Clear();
+				cmbPaperSize.Items.Clear();
 				System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 				for (int j=0; j< printer.PrinterSettings.PaperSizes.Count; j++)
 				{
 					PaperSize paper = printer.PrinterSettings.PaperSizes[j];
-					cmbPaperSise.Items.Add(paper.PaperName);
+					cmbPaperSize.Items.Add(paper.PaperName);
 					if (paper.PaperName == papersize)
 					{
 						i = j;
 					}
 				}
 
-				cmbPaperSise.SelectedIndex = i;
+				cmbPaperSize.SelectedIndex = i;
 				System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
 			}
 			catch(Exception err)
@@ -373,32 +371,32 @@ namespace CR_Print
 			PrintDocument printer = new PrintDocument();
 			printer.PrinterSettings.PrinterName = lstPrinter.SelectedItems[0].Text;
 			
-			int rString = -1;
-			int rA4 = -1;
+			int rawKind = -1;
+			int rawKindA4 = -1;
 			for (int i = 0; i < printer.PrinterSettings.PaperSizes.Count; i++)
 			{
 				if (printer.PrinterSettings.PaperSizes[i].PaperName.ToUpper()=="A4")
 				{
-					rA4 = printer.PrinterSettings.PaperSizes[i].RawKind;
+					rawKindA4 = printer.PrinterSettings.PaperSizes[i].RawKind;
 				}
 				if(printer.PrinterSettings.PaperSizes[i].PaperName.ToUpper() == 
 					PaperName.ToUpper() ||
-					printer.PrinterSettings.PaperSizes[i].PaperName.Replace("\u002A", "X").ToUpper() == 
+					printer.PrinterSettings.PaperSizes[i].PaperName.Replace("*", "X").ToUpper() == 
 					PaperName.ToUpper() || 
 					printer.PrinterSettings.PaperSizes[i].PaperName.Replace("\u00D7","X").ToUpper() ==
 					PaperName.ToUpper()) 
 				{
 					                   
-					rString = printer.PrinterSettings.PaperSizes[i].RawKind;
+					rawKind = printer.PrinterSettings.PaperSizes[i].RawKind;
 					break;
 				}else
 				{
 					// Each miss resets the result to the A4 kind found so far, so after a full
 					// loop without a match it holds the printer's A4 kind.
-					rString = rA4;
+					rawKind = rawKindA4;
 				}
 			}
-			return rString;
+			return rawKind;
 		}
 
 		private string papersize;
@@ -425,7 +423,7 @@ namespace CR_Print
 			this.pcbPtr = new System.Windows.Forms.PictureBox();
 			this.radPrt = new System.Windows.Forms.RadioButton();
 			this.lblStatus = new System.Windows.Forms.Label();
-			this.cmbPaperSise = new System.Windows.Forms.ComboBox();
+			this.cmbPaperSize = new System.Windows.Forms.ComboBox();
 			this.label2 = new System.Windows.Forms.Label();
 			this.label1 = new System.Windows.Forms.Label();
 			this.lstPrinter = new System.Windows.Forms.ListView();
@@ -460,7 +458,7 @@ namespace CR_Print
 			this.groupBox1.Controls.Add(this.pcbPtr);
 			this.groupBox1.Controls.Add(this.radPrt);
 			this.groupBox1.Controls.Add(this.lblStatus);
-			this.groupBox1.Controls.Add(this.cmbPaperSise);
+			this.groupBox1.Controls.Add(this.cmbPaperSize);
 			this.groupBox1.Controls.Add(this.label2);
 			this.groupBox1.Controls.Add(this.label1);
 			this.groupBox1.Controls.Add(this.lstPrinter);
@@ -522,13 +520,13 @@ namespace CR_Print
 			this.lblStatus.TabIndex = 4;
 			this.lblStatus.Text = "Status ";
 			// 
-			// cmbPaperSise
+			// cmbPaperSize
 			// 
-			this.cmbPaperSise.FormattingEnabled = true;
-			this.cmbPaperSise.Location = new System.Drawing.Point(88, 183);
-			this.cmbPaperSise.Name = "cmbPaperSise";
-			this.cmbPaperSise.Size = new System.Drawing.Size(310, 24);
-			this.cmbPaperSise.TabIndex = 3;
+			this.cmbPaperSize.FormattingEnabled = true;
+			this.cmbPaperSize.Location = new System.Drawing.Point(88, 183);
+			this.cmbPaperSize.Name = "cmbPaperSize";
+			this.cmbPaperSize.Size = new System.Drawing.Size(310, 24);
+			this.cmbPaperSize.TabIndex = 3;
 			// 
 			// label2
 			// 

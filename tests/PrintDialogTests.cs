@@ -35,7 +35,7 @@ namespace CR_Print.Tests
 			Assert.Empty(Dialog("SavedPaperName=A4\nPaperOrientation=Landscape\n", form =>
 			{
 				Choose(form, printer);
-				if (paper != null) Ui.Find<ComboBox>(form, "cmbPaperSise").Text = paper;
+				if (paper != null) Ui.Find<ComboBox>(form, "cmbPaperSize").Text = paper;
 				if (pages != null)
 				{
 					Ui.Find<RadioButton>(form, "radPage").Checked = true;
@@ -63,14 +63,14 @@ namespace CR_Print.Tests
 			{
 				Assert.Equal("PDF", Ui.Find<ListView>(form, "lstPrinter").SelectedItems[0].Text);
 				Assert.Equal("Online", Ui.Find<Label>(form, "lblStatus").Text);
-				Assert.Equal("A4", Ui.Find<ComboBox>(form, "cmbPaperSise").Text);
+				Assert.Equal("A4", Ui.Find<ComboBox>(form, "cmbPaperSize").Text);
 				Assert.True(Ui.Find<RadioButton>(form, "radLsc").Checked);
 			}, out printed);
 
 			// A saved paper name that the printer lacks gives its first paper; no orientation gives portrait.
 			Dialog("SavedPaperName=No such paper\n", form =>
 			{
-				papers = Ui.Find<ComboBox>(form, "cmbPaperSise").Text;
+				papers = Ui.Find<ComboBox>(form, "cmbPaperSize").Text;
 				Assert.True(Ui.Find<RadioButton>(form, "radPrt").Checked);
 			}, out printed);
 			Assert.Equal(new PrinterSettings().PaperSizes[0].PaperName, papers);
@@ -130,7 +130,7 @@ namespace CR_Print.Tests
 				{
 					Choose(form, "Papers");
 					status = Ui.Find<Label>(form, "lblStatus").Text;
-					ComboBox paper = Ui.Find<ComboBox>(form, "cmbPaperSise");
+					ComboBox paper = Ui.Find<ComboBox>(form, "cmbPaperSize");
 					papers = new object[paper.Items.Count];
 					paper.Items.CopyTo(papers, 0);
 					Assert.Equal("184*267 mm", paper.Text);

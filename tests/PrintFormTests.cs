@@ -38,7 +38,7 @@ namespace CR_Print.Tests
 			string printed;
 			Assert.Equal(new[] { Ui.Runtime }, Ui.Run(() => Ui.Main(args), form =>
 			{
-				Assert.Equal("A4", Ui.Find<ComboBox>(form, "cmbPaperSise").Text);
+				Assert.Equal("A4", Ui.Find<ComboBox>(form, "cmbPaperSize").Text);
 				Assert.True(Ui.Find<RadioButton>(form, "radLsc").Checked);
 				Ui.Find<Button>(form, "btnPrint").PerformClick();
 			}, out printed));
