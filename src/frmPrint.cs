@@ -36,7 +36,7 @@ namespace CR_Print
 		private System.Windows.Forms.NumericUpDown numCopy;
 		private System.Windows.Forms.PictureBox pcbPtr;
 		private System.Windows.Forms.RadioButton radPrt;
-		private System.Windows.Forms.PictureBox ptblsc;
+		private System.Windows.Forms.PictureBox pcbLsc;
 		private System.Windows.Forms.RadioButton radLsc;
 		private System.Windows.Forms.Label label5;
 		private System.Windows.Forms.Label label4;
@@ -349,7 +349,7 @@ namespace CR_Print
 		/// <summary>
 		/// Clicking the orientation picture selects its radio button.
 		/// </summary>
-		private void ptblsc_Click(object sender, System.EventArgs e)
+		private void pcbLsc_Click(object sender, System.EventArgs e)
 		{
 			radLsc.Checked = true;
 		}
@@ -418,7 +418,7 @@ namespace CR_Print
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmPrint));
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
-			this.ptblsc = new System.Windows.Forms.PictureBox();
+			this.pcbLsc = new System.Windows.Forms.PictureBox();
 			this.radLsc = new System.Windows.Forms.RadioButton();
 			this.pcbPtr = new System.Windows.Forms.PictureBox();
 			this.radPrt = new System.Windows.Forms.RadioButton();
@@ -442,7 +442,7 @@ namespace CR_Print
 			this.btnCancel = new System.Windows.Forms.Button();
 			this.btnPrint = new System.Windows.Forms.Button();
 			this.groupBox1.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.ptblsc)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pcbLsc)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.pcbPtr)).BeginInit();
 			this.groupBox2.SuspendLayout();
 			this.groupBox3.SuspendLayout();
@@ -453,7 +453,7 @@ namespace CR_Print
 			// 
 			// groupBox1
 			// 
-			this.groupBox1.Controls.Add(this.ptblsc);
+			this.groupBox1.Controls.Add(this.pcbLsc);
 			this.groupBox1.Controls.Add(this.radLsc);
 			this.groupBox1.Controls.Add(this.pcbPtr);
 			this.groupBox1.Controls.Add(this.radPrt);
@@ -469,16 +469,16 @@ namespace CR_Print
 			this.groupBox1.TabStop = false;
 			this.groupBox1.Text = "Select printer";
 			// 
-			// ptblsc
+			// pcbLsc
 			// 
-			this.ptblsc.Image = CR_Print.Properties.Resources.lsc;
-			this.ptblsc.Location = new System.Drawing.Point(626, 149);
-			this.ptblsc.Name = "ptblsc";
-			this.ptblsc.Size = new System.Drawing.Size(71, 63);
-			this.ptblsc.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
-			this.ptblsc.TabIndex = 8;
-			this.ptblsc.TabStop = false;
-			this.ptblsc.Click += new System.EventHandler(this.ptblsc_Click);
+			this.pcbLsc.Image = CR_Print.Properties.Resources.lsc;
+			this.pcbLsc.Location = new System.Drawing.Point(626, 149);
+			this.pcbLsc.Name = "pcbLsc";
+			this.pcbLsc.Size = new System.Drawing.Size(71, 63);
+			this.pcbLsc.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
+			this.pcbLsc.TabIndex = 8;
+			this.pcbLsc.TabStop = false;
+			this.pcbLsc.Click += new System.EventHandler(this.pcbLsc_Click);
 			// 
 			// radLsc
 			// 
@@ -741,7 +741,7 @@ namespace CR_Print
 			this.Text = "Print";
 			this.groupBox1.ResumeLayout(false);
 			this.groupBox1.PerformLayout();
-			((System.ComponentModel.ISupportInitialize)(this.ptblsc)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pcbLsc)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.pcbPtr)).EndInit();
 			this.groupBox2.ResumeLayout(false);
 			this.groupBox2.PerformLayout();
